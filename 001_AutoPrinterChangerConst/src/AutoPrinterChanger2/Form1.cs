@@ -1,7 +1,18 @@
 using System;
+using System.Windows.Forms;
+using AutoPrinterChangerConst;
 
 namespace AutoPrinterChanger2
 {
+    //  メイン画面
+    public class MainForm : Form
+    {
+        public MainForm()
+        {
+            Text = MessageTitle.AppTitle;
+        }
+    }
+
     public struct APPBARDATA
     {
         /// <summary>
