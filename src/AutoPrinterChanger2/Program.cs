@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using AutoPrinterChangerConst;
 
 namespace AutoPrinterChanger2
 {
@@ -36,7 +37,7 @@ namespace AutoPrinterChanger2
             else
             {
                 //  二重起動なので、終了
-                MessageBox.Show("既に起動しています。", "Auto Printer Changer 2", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("既に起動しています。", MessageTitle.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             // Close runs on both paths, so the second copy also frees its handle to the named
             // mutex before it exits.
